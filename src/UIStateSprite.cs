@@ -80,7 +80,6 @@ public class UIStateSprite : MonoBehaviour
 		if (!this.mStarted) {
 			this.mChecked = state;
 			this.startState = state;
-			this.mStarted = true;
 			TweenAlpha.Begin (this.spriteState01.gameObject, 0.15f, (!state) ? 0f : 1f);
 			TweenAlpha.Begin (this.spriteState02.gameObject, 0.15f, (!state) ? 1f : 0f);
 		}
