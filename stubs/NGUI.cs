@@ -30,16 +30,18 @@ public abstract class UITweener : MonoBehaviour
 public class TweenAlpha : UITweener
 {
 	float from, to;
+	UISprite mSprite;
 
 	protected override void OnUpdate (float factor, bool isFinished)
 	{
-		gameObject.GetComponent<UISprite> ().alpha = from * (1f - factor) + to * factor;
+		mSprite.alpha = from * (1f - factor) + to * factor;
 	}
 
 	static public TweenAlpha Begin (GameObject go, float duration, float alpha)
 	{
 		TweenAlpha comp = UITweener.Begin<TweenAlpha> (go, duration);
-		comp.from = go.GetComponent<UISprite> ().alpha;
+		comp.mSprite = go.GetComponent<UISprite> ();
+		comp.from = comp.mSprite.alpha;
 		comp.to = alpha;
 		return comp;
 	}
@@ -66,8 +68,10 @@ static public class NGUITools
 {
 	static public T FindInParents<T> (GameObject go) where T : Component
 	{
-		for (; go != null; go = go.transform.parent?.gameObject)
-			if (go.GetComponent<T> () != null) return go.GetComponent<T> ();
+		for (; go != null; go = go.transform.parent?.gameObject) {
+			T comp = go.GetComponent<T> ();
+			if (comp != null) return comp;
+		}
 		return null;
 	}
 }
