@@ -15,7 +15,7 @@ public class UIStateSprite : MonoBehaviour
 
 	public GameObject eventReceiver;
 
-	public UIStateSprite.OnStateChange onStateChange;
+	public OnStateChange onStateChange;
 
 	public bool startState = true;
 
