@@ -44,8 +44,8 @@ public class UIStateSprite : MonoBehaviour
 	private void Awake ()
 	{
 		this.mTrans = base.transform;
-		TweenAlpha.Begin (this.spriteState01.gameObject, 0.15f, (!this.startState) ? 0f : 1f);
-		TweenAlpha.Begin (this.spriteState02.gameObject, 0.15f, (!this.startState) ? 1f : 0f);
+		TweenAlpha.Begin (this.spriteState01.gameObject, 0.15f, this.startState ? 1f : 0f);
+		TweenAlpha.Begin (this.spriteState02.gameObject, 0.15f, this.startState ? 0f : 1f);
 	}
 
 	private void Start ()
@@ -80,12 +80,12 @@ public class UIStateSprite : MonoBehaviour
 		if (!this.mStarted) {
 			this.mChecked = state;
 			this.startState = state;
-			TweenAlpha.Begin (this.spriteState01.gameObject, 0.15f, (!state) ? 0f : 1f);
-			TweenAlpha.Begin (this.spriteState02.gameObject, 0.15f, (!state) ? 1f : 0f);
+			TweenAlpha.Begin (this.spriteState01.gameObject, 0.15f, state ? 1f : 0f);
+			TweenAlpha.Begin (this.spriteState02.gameObject, 0.15f, state ? 0f : 1f);
 		}
 		else if (this.mChecked != state) {
-			TweenAlpha.Begin (this.spriteState01.gameObject, 0.15f, (!state) ? 0f : 1f);
-			TweenAlpha.Begin (this.spriteState02.gameObject, 0.15f, (!state) ? 1f : 0f);
+			TweenAlpha.Begin (this.spriteState01.gameObject, 0.15f, state ? 1f : 0f);
+			TweenAlpha.Begin (this.spriteState02.gameObject, 0.15f, state ? 0f : 1f);
 			
 			this.mChecked = state;
 			// current refers to this button only while the listeners run.
@@ -103,7 +103,7 @@ public class UIStateSprite : MonoBehaviour
 			
 			UIStateSprite.current = null;
 			if (this.checkAnimation != null) {
-				ActiveAnimation.Play (this.checkAnimation, (!state) ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward);
+				ActiveAnimation.Play (this.checkAnimation, state ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse);
 			}
 		}
 	}
